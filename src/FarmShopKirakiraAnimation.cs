@@ -1,5 +1,5 @@
 using com.dornetro.unityLibraries;
-using com.dornetro.unityLibraries.L2;
+using static com.dornetro.unityLibraries.L2;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.L2;
+using static com.dornetro.unityLibraries.L2;
 
 public class Layout_BattleShop : L2_LayoutController
 {

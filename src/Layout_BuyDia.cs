@@ -1,5 +1,5 @@
 using UnityEngine;
-using com.dornetro.unityLibraries.L2;
+using static com.dornetro.unityLibraries.L2;
 using System.Collections.Generic;
 
 public class Layout_BuyDia : L2_LayoutController

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using com.dornetro.unityLibraries.L2;
+using static com.dornetro.unityLibraries.L2;
 
 /// <summary>
 /// Spring sale screen: counts down three days from the stored campaign start and sells two

@@ -124,6 +124,7 @@ public class MainShopSetting
 		result.selectedEffective = settingBase.selectedEffective;
 		result.waiterImageSpriteURL = settingBase.waiterImageSpriteURL;
 		result.waiterImageFileName = settingBase.waiterImageFileName;
+		result.backgroundTextureName = settingBase.backgroundTextureName;
 		return result;
 	}
 }
