@@ -238,15 +238,23 @@ namespace com.dornetro.unityLibraries
 		{
 			static AudioSource[] channels;
 
+			static AudioSource[] Channels
+			{
+				get
+				{
+					if (channels == null)
+					{
+						GameObject soundObject = new GameObject("Sound");
+						Object.DontDestroyOnLoad(soundObject);
+						channels = Enumerable.Range(0, 10).Select(i => soundObject.AddComponent<AudioSource>()).ToArray();
+					}
+					return channels;
+				}
+			}
+
 			protected static AudioSource Channel(int number)
 			{
-				if (channels == null)
-				{
-					GameObject soundObject = new GameObject("Sound");
-					Object.DontDestroyOnLoad(soundObject);
-					channels = Enumerable.Range(0, 10).Select(i => soundObject.AddComponent<AudioSource>()).ToArray();
-				}
-				return channels[number];
+				return Channels[number];
 			}
 
 			protected static void Play(int number, AudioClip clip, float volume, bool loop)
@@ -263,8 +271,7 @@ namespace com.dornetro.unityLibraries
 			/// </summary>
 			public static void PlaySEAutoChannel(AudioClip clip, float volume = 1)
 			{
-				Channel(0);
-				Play(System.Math.Max(0, System.Array.FindIndex(channels, channel => !channel.isPlaying)), clip, volume, false);
+				Play(System.Math.Max(0, System.Array.FindIndex(Channels, channel => !channel.isPlaying)), clip, volume, false);
 			}
 		}
 
