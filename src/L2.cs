@@ -157,7 +157,7 @@ namespace com.dornetro.unityLibraries
 					shownLayout.OnLeaveLayout();
 					shownLayout.gameObject.SetActive(false);
 				}
-				shownLayout = L2_LayoutRoot.lyaoutRootObject.transform.Find(layoutName).GetComponent<L2_LayoutController>();
+				shownLayout = L2_LayoutRoot.layoutRootObject.transform.Find(layoutName).GetComponent<L2_LayoutController>();
 				shownLayout.gameObject.SetActive(true);
 				if (!shownLayout.initialized)
 				{

@@ -69,7 +69,7 @@ public class L2_LayoutController : MonoBehaviour
 	/// </summary>
 	public L2_LayoutController GetLayout(string name)
 	{
-		return L2_LayoutRoot.lyaoutRootObject.transform.Find(name).GetComponent<L2_LayoutController>();
+		return L2_LayoutRoot.layoutRootObject.transform.Find(name).GetComponent<L2_LayoutController>();
 	}
 
 	/// <summary>

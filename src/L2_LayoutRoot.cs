@@ -6,11 +6,11 @@ using com.dornetro.unityLibraries;
 /// </summary>
 public class L2_LayoutRoot : MonoBehaviour
 {
-	public static GameObject lyaoutRootObject;
+	public static GameObject layoutRootObject;
 
 	void Start()
 	{
-		lyaoutRootObject = gameObject;
+		layoutRootObject = gameObject;
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			transform.GetChild(i).gameObject.SetActive(false);

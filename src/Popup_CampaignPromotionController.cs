@@ -12,7 +12,7 @@ public class Popup_CampaignPromotionController : MonoBehaviour {
 		GameObject instance = Instantiate( Resources.Load( "Common/Image/Campaign/Popup_CampaignPromotion" ) ) as GameObject;
 		
 		Transform t = instance.transform;
-		t.parent = L2_LayoutRoot.lyaoutRootObject.transform;
+		t.parent = L2_LayoutRoot.layoutRootObject.transform;
 		t.localScale = new Vector3(1,1,1);
 		t.localPosition = new Vector3(0,0,0);
 

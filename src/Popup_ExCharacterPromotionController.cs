@@ -13,7 +13,7 @@ public class Popup_ExCharacterPromotionController : MonoBehaviour {
 		GameObject instance = Instantiate( Resources.Load( "Common/Image/Campaign/Popup_ExCharacterPromotion" ) ) as GameObject;
 		
 		Transform t = instance.transform;
-		t.parent = L2_LayoutRoot.lyaoutRootObject.transform;
+		t.parent = L2_LayoutRoot.layoutRootObject.transform;
 		t.localScale = new Vector3(1,1,1);
 		t.localPosition = new Vector3(0,0,0);
 		
