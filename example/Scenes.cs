@@ -36,7 +36,7 @@ public static class Scenes
 			Make("Layout_RaidBossShop:L2_LayoutController"),
 			Make("Layout_CampaignDetail:L2_LayoutController"));
 		PlayerLoop.scenes["FarmScene"] = () => Scene(
-			Make("Layout_Farm:L2_LayoutController", "Banner:UITexture:BannerController", "MiniBanner:UITexture:MiniBannrtController",
+			Make("Layout_Farm:L2_LayoutController", "Banner:UITexture:BannerController", "MiniBanner:UITexture:MiniBannerController",
 				"Fukidashi:CampaignFukidashiController", "Fukidashi/Image:UISprite"),
 			Make("Layout_PresentBox:L2_LayoutController"),
 			Make("Layout_ShopDesignChange:L2_LayoutController"));

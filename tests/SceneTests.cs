@@ -45,14 +45,14 @@ public class SceneTests : GameTest
 	{
 		L2.platformMode = L2.PlatformMode.iOS;
 		Run("scene FarmScene");
-		MiniBannrtController banner = Get<MiniBannrtController>("LayoutRoot/Layout_Farm/MiniBanner");
+		MiniBannerController banner = Get<MiniBannerController>("LayoutRoot/Layout_Farm/MiniBanner");
 		banner.ForceBanner(1);
 		Assert.Equal("PayBannerMini_iOS", Get<UITexture>("LayoutRoot/Layout_Farm/MiniBanner").mainTexture.name);
 		Run("tap LayoutRoot/Layout_Farm/MiniBanner");
 		Assert.True(Active("LayoutRoot/Layout_CampaignDetail"));
 
 		Run("scene FarmScene");
-		Get<MiniBannrtController>("LayoutRoot/Layout_Farm/MiniBanner").ForceBanner(0);
+		Get<MiniBannerController>("LayoutRoot/Layout_Farm/MiniBanner").ForceBanner(0);
 		Assert.Equal("ExBannerMini", Get<UITexture>("LayoutRoot/Layout_Farm/MiniBanner").mainTexture.name);
 		Run("tap LayoutRoot/Layout_Farm/MiniBanner");
 		Assert.True(Active("LayoutRoot/Layout_AddExCharacter"));

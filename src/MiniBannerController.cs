@@ -5,7 +5,7 @@ using com.dornetro.unityLibraries;
 /// <summary>
 /// Same selection rules as BannerController, but with the smaller banner images.
 /// </summary>
-public class MiniBannrtController : MonoBehaviour {
+public class MiniBannerController : MonoBehaviour {
 	
 	/// <summary>
 	/// Entries without iOS fields fall back to the shared image and action on every platform.
