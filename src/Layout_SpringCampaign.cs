@@ -158,8 +158,7 @@ public class Layout_SpringCampaign : L2_LayoutController
                 UserData.NewGirlGet ( "BigAkazukin" );
                 UserData.UpGoldCount ( 300000 );
                 UserData.UpMedalCount ( 100 );
-                // The method name is spelled "Enbale" as it stands.
-                UserData.SetEnbaleMainShopDesign ( "BillBath", true );
+                UserData.SetEnableMainShopDesign ( "BillBath", true );
                 GetLayout ( "Popup_SpringCampaign2800" ).GetComponent<PopupController> ().ClosePopup ();
                 GetLayout ( "Popup_SpringCampaign2800Buy" ).GetComponent<PopupController> ().OpenPopup ();
                 Hide ( "Scroll/Button2800" );

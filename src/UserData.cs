@@ -71,7 +71,7 @@ public class UserData
 		return L2.RaidPlayerPrefs.GetBool("CampaignItemBought_" + key, false);
 	}
 
-	public static void SetEnbaleMainShopDesign(string shopId, bool enable)
+	public static void SetEnableMainShopDesign(string shopId, bool enable)
 	{
 		L2.RaidPlayerPrefs.SetBool("MainShopDesign_" + shopId, enable);
 	}
