@@ -44,7 +44,7 @@ public class AttackEffectController : MonoBehaviour
 			
 			instance.GetComponent<AttackEffectController>().InstanceInitialize();
 			
-			instances[i] = instance.GetComponent<AttackEffectController>() as AttackEffectController;
+			instances[i] = instance.GetComponent<AttackEffectController>();
 		}
 
 
